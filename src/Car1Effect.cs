@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+
+/// <summary>
+/// First car floor of the steampunk stage.
+/// </summary>
+public class Car1Effect : FloorBreakEffect {
+
+
+    public override void BrokenEffect()
+    {
+        // Particles are skipped when StageSteamPunkInfo is absent.
+        if (StageSteamPunkInfo.Instance) StageSteamPunkInfo.Instance.Type02Particle(transform.position, 14);
+    }
+
+
+    public override void BrokenSound() {
+        AudioManager.Instance.PlaySFX("wood_break1");
+    }
+
+    public override void HitSound() {
+        AudioManager.Instance.PlaySFX("wood_hit1");
+    }
+}

@@ -1,0 +1,23 @@
+using Coffee.SlimeGameProject;
+using UnityEngine;
+
+/// <summary>
+/// StageDeepSeatInfo.Instance must exist when this floor breaks, because the call is not checked.
+/// </summary>
+public class WhaleEffect : FloorBreakEffect
+{
+    public override void BrokenEffect()
+    {
+        StageDeepSeatInfo.Instance.Whale01Particle(transform.position, 14);
+    }
+
+    public override void BrokenSound()
+    {
+        AudioManager.Instance.PlaySFX("slime_break");
+    }
+
+    public override void HitSound()
+    {
+        AudioManager.Instance.PlaySFX("forest_mushroom_hit");
+    }
+}
