@@ -47,11 +47,11 @@ for (int frame = 1; Time.time < seconds && Time.time < goneAt + 1f; frame++)
         }
     }
 
-    if (frame == 100)
+    if (frame == 50)
     {
         CameraFollow.Instance.CameraZoomIn();
     }
-    if (frame == 200)
+    if (frame == 100)
     {
         CameraFollow.Instance.CameraIdentity();
     }

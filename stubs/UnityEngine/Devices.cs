@@ -4,7 +4,7 @@ using System;
 
 namespace UnityEngine
 {
-    internal static class Screen
+    internal static class Devices
     {
         /// <summary>Only what is in the scene is shown: a prefab is not.</summary>
         internal static void Show(Component who, string what)
@@ -29,14 +29,14 @@ namespace UnityEngine
         private string shown;
         private Sprite shownSprite;
 
-        public Color color { get => shownColor; set { shownColor = value; Screen.ShowColor(this, ref shown, value); } }
-        public Sprite sprite { get => shownSprite; set { shownSprite = value; Screen.Show(this, "sprite " + value); } }
+        public Color color { get => shownColor; set { shownColor = value; Devices.ShowColor(this, ref shown, value); } }
+        public Sprite sprite { get => shownSprite; set { shownSprite = value; Devices.Show(this, "sprite " + value); } }
     }
 
     public class Animator : Component
     {
-        public void Play(string stateName) => Screen.Show(this, "animation " + stateName);
-        public void CrossFade(string stateName, float normalizedTransitionDuration) => Screen.Show(this, $"animation fades into {stateName}");
+        public void Play(string stateName) => Devices.Show(this, "animation " + stateName);
+        public void CrossFade(string stateName, float normalizedTransitionDuration) => Devices.Show(this, $"animation fades into {stateName}");
     }
 
     public class Camera : Component
@@ -48,7 +48,7 @@ namespace UnityEngine
         internal void Render()
         {
             bool now = transform.localPosition.x != 0 || transform.localPosition.y != 0 || transform.localRotation.z != 0;
-            if (now != shaken) Screen.Show(this, now ? "view shakes" : "view steady");
+            if (now != shaken) Devices.Show(this, now ? "view shakes" : "view steady");
             shaken = now;
         }
 
@@ -57,7 +57,7 @@ namespace UnityEngine
             get => size;
             set
             {
-                if (Math.Round(value * 2) != Math.Round(size * 2)) Screen.Show(this, $"orthographic size {value:0.0}");
+                if (Math.Round(value * 2) != Math.Round(size * 2)) Devices.Show(this, $"orthographic size {value:0.0}");
                 size = value;
             }
         }
@@ -65,15 +65,15 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        public void Play() => Screen.Show(this, $"particles play at {transform.position}");
-        public void Emit(int count) => Screen.Show(this, $"emits {count} particles at {transform.position}");
+        public void Play() => Devices.Show(this, $"particles play at {transform.position}");
+        public void Emit(int count) => Devices.Show(this, $"emits {count} particles at {transform.position}");
     }
 
     public class AudioClip : Object { }
 
     public class AudioSource : Component
     {
-        public void PlayOneShot(AudioClip clip) => Screen.Show(this, "plays " + clip.name);
+        public void PlayOneShot(AudioClip clip) => Devices.Show(this, "plays " + clip.name);
     }
 }
 
@@ -83,13 +83,13 @@ namespace UnityEngine.UI
     {
         private Color shownColor = Color.white;
         private string shown;
-        public Color color { get => shownColor; set { shownColor = value; Screen.ShowColor(this, ref shown, value); } }
+        public Color color { get => shownColor; set { shownColor = value; Devices.ShowColor(this, ref shown, value); } }
     }
 
     public class Text : Component
     {
         private string shownText = "";
-        public string text { get => shownText; set { shownText = value; Screen.Show(this, "text " + value); } }
+        public string text { get => shownText; set { shownText = value; Devices.Show(this, "text " + value); } }
     }
 }
 

@@ -112,7 +112,7 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent { get => parentTransform; set => SetParent(value); }
+        public Transform parent => parentTransform;
 
         /// <summary>Keeps the local values (Unity's SetParent(parent, false)).</summary>
         public void SetParent(Transform newParent)

@@ -34,7 +34,6 @@ namespace UnityEngine
     public class Collision2D
     {
         public Collider2D collider { get; }
-        public GameObject gameObject => collider.gameObject;
         internal Collision2D(Collider2D collider) { this.collider = collider; }
     }
 
