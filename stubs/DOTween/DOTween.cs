@@ -105,17 +105,16 @@ namespace DG.Tweening
             }));
 
         public static Tweener DOColor(this SpriteRenderer target, Color endValue, float duration) =>
-            DOTween.Add(new Tweener(target, duration, relative =>
-            {
-                Color from = target.color;
-                return share => target.color = Color.Lerp(from, endValue, share);
-            }));
+            DOColor(target, () => target.color, color => target.color = color, endValue, duration);
 
         public static Tweener DOColor(this Image target, Color endValue, float duration) =>
+            DOColor(target, () => target.color, color => target.color = color, endValue, duration);
+
+        private static Tweener DOColor(Object target, Func<Color> get, Action<Color> set, Color endValue, float duration) =>
             DOTween.Add(new Tweener(target, duration, relative =>
             {
-                Color from = target.color;
-                return share => target.color = Color.Lerp(from, endValue, share);
+                Color from = get();
+                return share => set(Color.Lerp(from, endValue, share));
             }));
 
         public static Tweener DOOrthoSize(this Camera target, float endValue, float duration) =>
