@@ -173,12 +173,11 @@ public class BuildingBossDevil : Building
                     PartternStart();
 
                     // Drops the threshold below the current health. Example: at 30% health, 0.8
-                    // falls to 0.55, then 0.3. It stays at 0.3 because 0.3 is not less than 0.3,
-                    // so a later hit at that health can trigger again.
-                    if (ratio < targetRatio) {
+                    // falls to 0.55, 0.3, then 0.05, so a later hit at that health starts nothing.
+                    if (ratio <= targetRatio) {
                         targetRatio -= decreaseTargetRatio;
 
-                        while (ratio < targetRatio) {
+                        while (ratio <= targetRatio) {
                             targetRatio -= decreaseTargetRatio;
                         }
                     }

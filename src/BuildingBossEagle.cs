@@ -81,10 +81,10 @@ public class BuildingBossEagle : Building
         // For example, hp 0.55 with target 0.9 gives 0.7, then 0.5, so the next dive needs hp at
         // or below 0.5.
         float ratio = ((floorList[0].nowHp * 100) / floorList[0].maxHp).IntValue() / 100.0f;
-        if (ratio < targetRatio)
+        if (ratio <= targetRatio)
         {
             targetRatio -= decreaseTargetRatio;
-            while (ratio < targetRatio)
+            while (ratio <= targetRatio)
             {
                 Debug.Log(targetRatio);
                 targetRatio -= decreaseTargetRatio;

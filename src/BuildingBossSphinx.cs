@@ -64,10 +64,10 @@ public class BuildingBossSphinx : Building
         // For example, hp 0.55 with target 0.9 gives 0.7, then 0.5, so the next dive needs hp at
         // or below 0.5.
         float ratio = ((floorList[0].nowHp * 100) / floorList[0].maxHp).IntValue() / 100.0f;
-        if (ratio < targetRatio)
+        if (ratio <= targetRatio)
         {
             targetRatio -= decreaseTargetRatio;
-            while (ratio < targetRatio)
+            while (ratio <= targetRatio)
             {
                 Debug.Log(targetRatio);
                 targetRatio -= decreaseTargetRatio;
@@ -166,7 +166,7 @@ public class BuildingBossSphinx : Building
         yield return new WaitForSeconds(7.0f);
 
         // Waits for any dive started in the 7 s window to land before restoring the sprites.
-        yield return new WaitUntil(() => !isDropDown);
+        yield return new WaitUntil(() => !isDownSkill);
 
         isSkilling = true;
         transform.DOMoveY(targetY, 0.6f);

@@ -121,13 +121,13 @@ public class BuildingBossSubmarine : Building
 
         float hpRatio = ((floorList[0].nowHp * 100) / floorList[0].maxHp).IntValue() / 100.0f;
 
-        // Steps the threshold down by 0.25 until it is at or below current hp, so a large hit
+        // Steps the threshold down by 0.25 until it is below current hp, so a large hit
         // skips thresholds. For example, hp 0.40 and target 0.85 give 0.60, then 0.35.
-        if (hpRatio < targetRatio)
+        if (hpRatio <= targetRatio)
         {
             targetRatio -= decreaseTargetRatio;
             Debug.Log(targetRatio);
-            while (hpRatio < targetRatio)
+            while (hpRatio <= targetRatio)
             {
                 Debug.Log(targetRatio);
                 targetRatio -= decreaseTargetRatio;

@@ -69,10 +69,10 @@ public class BuildingBossTrain : Building {    //기차 보스는 강제 하강�
             float ratio = isBelowFields.IntValue() / 100f;
 
 
-            if (ratio < targetRatio) {
+            if (ratio <= targetRatio) {
                 targetRatio -= decreaseTargetRatio;
 
-                while (ratio < targetRatio) {
+                while (ratio <= targetRatio) {
                     Debug.Log(targetRatio);
                     targetRatio -= decreaseTargetRatio;
                 }

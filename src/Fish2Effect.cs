@@ -23,7 +23,7 @@ public class Fish2Effect : FloorBreakEffect
 
     public override void HitSound()
     {
-        switch (Random.Range(0, 1))
+        switch (Random.Range(0, 3))
         {
             case 0:
                 AudioManager.Instance.PlaySFX("wood_hit1");

@@ -22,7 +22,7 @@ public class FishEffect : FloorBreakEffect
 
     public override void HitSound()
     {
-        switch (Random.Range(0, 1))
+        switch (Random.Range(0, 3))
         {
             case 0:
                 AudioManager.Instance.PlaySFX("wood_hit1");

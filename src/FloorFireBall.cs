@@ -17,6 +17,7 @@ public class FloorFireBall : Floor {
     private FloorBreakEffect effect = null;
     private Collider2D collider2D = null;
     private CircleCollider2D circleCollider = null;
+    private bool isBroken = false;
 
 
     protected override void Awake() {
@@ -33,6 +34,8 @@ public class FloorFireBall : Floor {
     /// Every trigger contact counts as a player hit, whatever the collider is.
     /// </summary>
     private void OnTriggerEnter2D(Collider2D col) {
+        if (isBroken) return;
+        isBroken = true;
         // Destroy takes effect at the end of the frame, so Effect still runs on the live object.
         Destroy(gameObject);
         Effect();
@@ -51,8 +54,9 @@ public class FloorFireBall : Floor {
     private void FixedUpdate()
     {
         // The projectile bursts once its lower edge, radius times scale over two, passes y -2.9.
-        if (transform.position.y - circleCollider.radius * transform.localScale.x / 2f < -2.9f)
+        if (!isBroken && transform.position.y - circleCollider.radius * transform.localScale.x / 2f < -2.9f)
         {
+            isBroken = true;
             Destroy(gameObject);
             Effect();
             GameManager.Instance.ShakeRotateCamera(2.5f, 0.4f);

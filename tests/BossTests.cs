@@ -35,6 +35,8 @@ public class BossTests : GameTest
         Assert.False(devil.floorList[0].isInvincible);
         devil.Hit(1);
         Assert.True(devil.floorList[0].isInvincible);
+        // Exactly at the threshold, the threshold still drops, so the next hit starts nothing.
+        Assert.Equal(0.55f, Get<float>(devil, "targetRatio"), 3);
         Engine.Run(2.5f);
         string printed = Printed();
         Assert.True(printed.Contains("FireBall(Clone) appears") || printed.Contains("[Attack] color RGBA(1.0, 1.0, 1.0, 1.0)"));
@@ -104,15 +106,15 @@ public class BossTests : GameTest
     {
         var devil = Enter(typeof(BuildingBossDevil));
         devil.Hit(70);
-        Assert.Equal(0.3f, Get<float>(devil, "targetRatio"), 3);
-        // At the threshold itself it stays, so a later hit at that health starts another pattern.
+        Assert.Equal(0.05f, Get<float>(devil, "targetRatio"), 3);
+        // It drops past the threshold that health lands on, so a later hit at that health starts nothing.
         RunUntil(() => !devil.floorList[0].isInvincible && !Get<bool>(devil, "isSkilling"));
         devil.floorList[0].isInvincible = true;
         Printed();
         devil.Hit(1);
-        Assert.Equal(0.3f, Get<float>(devil, "targetRatio"), 3);
+        Assert.Equal(0.05f, Get<float>(devil, "targetRatio"), 3);
         Engine.Run(0.5f);
-        Assert.Matches("fades into Magic|animation Attack", Printed());
+        Assert.DoesNotMatch("fades into Magic|animation Attack", Printed());
 
         DemoScene.Build();
         var train = Enter(typeof(BuildingBossTrain));

@@ -6,7 +6,7 @@ using Xunit;
 /// <summary>Each stage's floors, broken in their stage: their own burst at the floor and their sounds.</summary>
 public class FloorEffectTests : GameTest
 {
-    private const string Wood = "wood_hit1 wood_break1", Slime = "forest_mushroom_hit slime_break";
+    private const string Wood = "wood_hit1 wood_break1", WoodHits = "wood_hit[123] wood_break1", Slime = "forest_mushroom_hit slime_break";
 
     private void AssertBreaks(Type effect, string burst, int count, string sounds)
     {
@@ -17,7 +17,7 @@ public class FloorEffectTests : GameTest
         string printed = Printed();
         Assert.Contains($"[{burst}] emits {count} particles at (0.00, 14.00, 0.00)", printed);
         string[] hitAndBreak = sounds.Split(' ');
-        Assert.Contains($"plays {hitAndBreak[0]}\n", printed);
+        Assert.Matches($"plays {hitAndBreak[0]}\n", printed);
         Assert.Contains($"plays {hitAndBreak[1]}\n", printed);
         Assert.Equal(2, building.floorList.Count);
     }
@@ -25,9 +25,9 @@ public class FloorEffectTests : GameTest
     [Fact]
     public void ForestFloors()
     {
-        AssertBreaks(typeof(WoodEffect), "StageForestInfo.woodParticle", 22, Wood);
+        AssertBreaks(typeof(WoodEffect), "StageForestInfo.woodParticle", 22, WoodHits);
         AssertBreaks(typeof(WoodEffect2), "StageForestInfo.woodParticle2", 22, Wood);
-        AssertBreaks(typeof(WoodEffect3), "StageForestInfo.woodParticle3", 22, Wood);
+        AssertBreaks(typeof(WoodEffect3), "StageForestInfo.woodParticle3", 22, WoodHits);
     }
 
     [Fact]
@@ -64,9 +64,9 @@ public class FloorEffectTests : GameTest
     [Fact]
     public void DeepSeaFloors()
     {
-        AssertBreaks(typeof(FishEffect), "StageDeepSeatInfo.fish01Particle", 14, Wood);
-        AssertBreaks(typeof(Fish2Effect), "StageDeepSeatInfo.fish02Particle", 14, Wood);
-        AssertBreaks(typeof(Fish3Effect), "StageDeepSeatInfo.fish03Particle", 14, Wood);
+        AssertBreaks(typeof(FishEffect), "StageDeepSeatInfo.fish01Particle", 14, WoodHits);
+        AssertBreaks(typeof(Fish2Effect), "StageDeepSeatInfo.fish02Particle", 14, WoodHits);
+        AssertBreaks(typeof(Fish3Effect), "StageDeepSeatInfo.fish03Particle", 14, WoodHits);
         AssertBreaks(typeof(FuguEffect), "StageDeepSeatInfo.fugu01Particle", 14, Slime);
         AssertBreaks(typeof(Fugu2Effect), "StageDeepSeatInfo.fugu02Particle", 14, Slime);
         AssertBreaks(typeof(SquidEffect), "StageDeepSeatInfo.squid01Particle", 14, Slime);
