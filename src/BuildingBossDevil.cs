@@ -165,8 +165,7 @@ public class BuildingBossDevil : Building
             {
                 //현재 체력 체크하여 패턴 진행시키기
 
-                var isBelowFields = floorList[0].nowHp * 100 / floorList[0].maxHp;
-                float ratio = isBelowFields.IntValue() / 100f;
+                float ratio = (floorList[0].nowHp * 100 / floorList[0].maxHp).IntValue() / 100f;
 
                 if (ratio <= targetRatio)
                 {

@@ -65,8 +65,7 @@ public class BuildingBossTrain : Building {    //기차 보스는 강제 하강�
 
 
             //기차는 약발판에 충돌하지 않고 바로 정지하고 원위치로 회귀해야됨
-            var isBelowFields = floorList[0].nowHp * 100 / floorList[0].maxHp;
-            float ratio = isBelowFields.IntValue() / 100f;
+            float ratio = (floorList[0].nowHp * 100 / floorList[0].maxHp).IntValue() / 100f;
 
 
             if (ratio <= targetRatio) {
@@ -114,8 +113,7 @@ public class BuildingBossTrain : Building {    //기차 보스는 강제 하강�
                 Debug.Log("여기에 또 들어오면 안됨");
 
 
-                var isBelowFields = floorList[0].nowHp * 100 / floorList[0].maxHp;
-                float ratio = isBelowFields.IntValue() / 100f;
+                float ratio = (floorList[0].nowHp * 100 / floorList[0].maxHp).IntValue() / 100f;
 
                 // Uses the same truncated percent as AfterBounce, so both compare against
                 // identical thresholds.
