@@ -50,7 +50,7 @@ public class BuildingBossDevil : Building
 
 
 
-    private List<GameObject> spawnStones = new List<GameObject>();
+    private List<GameObject> spawnFireballs = new List<GameObject>();
 
 
 
@@ -63,9 +63,9 @@ public class BuildingBossDevil : Building
         anim = floorList[0].GetComponentInChildren<Animator>();
         myGhostSprite = floorList[0].GetComponentInChildren<GhostSprites>();
         myGhostSprite.trailSize = 20;
-        var skullChild = floorList[0].transform.Find("Sprite").Find("Attack");
-        Debug.Log(skullChild);
-        attackSprite = skullChild.GetComponent<SpriteRenderer>();
+        var attackChild = floorList[0].transform.Find("Sprite").Find("Attack");
+        Debug.Log(attackChild);
+        attackSprite = attackChild.GetComponent<SpriteRenderer>();
         // The attack overlay starts fully transparent and is shown only during the dive.
         attackSprite.color = new Color(1f, 1f, 1f, 0f);
         Debug.Log("attackSprite loading success");
@@ -235,7 +235,7 @@ public class BuildingBossDevil : Building
             var obj = Instantiate(fireballSrc, new Vector3(-2.8f + 2.8f * Random.Range(0,3), 14, 0), Quaternion.identity);
             FloorFireBall fireball = obj.GetComponent<FloorFireBall>();
             // They are tracked so OnDisable can remove any still alive.
-            spawnStones.Add(obj);
+            spawnFireballs.Add(obj);
             fireball.transform.localScale = Vector3.one;
             fireball.rigidbody2D.velocity = Vector3.down * 20f;
             yield return wait;
@@ -275,10 +275,10 @@ public class BuildingBossDevil : Building
     /// </summary>
     void OnDisable() {
         if (magicObj != null) Destroy(magicObj);
-        for (int i = 0; i < spawnStones.Count; i++) {
-            if (spawnStones[i] != null) Destroy(spawnStones[i]);
+        for (int i = 0; i < spawnFireballs.Count; i++) {
+            if (spawnFireballs[i] != null) Destroy(spawnFireballs[i]);
         }
-        spawnStones.Clear();
+        spawnFireballs.Clear();
     }
 
 
