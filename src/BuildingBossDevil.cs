@@ -215,7 +215,7 @@ public class BuildingBossDevil : Building
         rigidbody2D.isKinematic = true;
         yield return null;
 
-        transform.DOMoveY(2.6f, 1f);
+        transform.DOMoveY(targetY, 1f);
 
         magicObj = Instantiate(magicCirlceSrc, new Vector3(0, 6.3f,0), Quaternion.identity);
         var srs = magicObj.GetComponentsInChildren<SpriteRenderer>();
