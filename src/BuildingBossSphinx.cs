@@ -149,7 +149,6 @@ public class BuildingBossSphinx : Building
     {
         isInvinsible = true;
         isSkilling = true;
-        isInvinsible = true;
         Debug.Log("스킬 시작함");
         transform.DOMoveY(targetY, 0.6f);
         rigidbody2D.velocity = Vector3.zero;
